@@ -12,6 +12,7 @@ public class storage : MonoBehaviour {
 
     public void main()
     {
+        calcCode = Encryptor.calcCode(calcSystemNumber);
         largetext.text = calcCode;
     }
 
